@@ -1,0 +1,37 @@
+using Xamarin.Forms;
+
+// Describes the code behind the our redefinition of the typical text boxes.
+// implementation of methods happening to the controls and custom props
+// like color and fontSize
+// sets all a control has to its typical values
+
+namespace MintInventory.Controls
+{
+    //Main textbox class
+    public class TextBox : Entry
+    {
+        //Border color of the textbox
+        public static readonly BindableProperty BorderColorProperty =
+            BindableProperty.Create("BorderColor", typeof(Color), typeof(TextBox), Color.Default);
+
+        //Set border color
+        public Color BorderColor
+        {
+            set { SetValue(BorderColorProperty, value); }
+        }
+
+        //Initialze main textbox class
+        public TextBox()
+        {
+            var control = this;
+            control.WidthRequest = 100;
+            control.BackgroundColor = Graphics.Theme.white;
+            control.BorderColor = Graphics.Theme.borderPrimary;
+            control.HorizontalTextAlignment = TextAlignment.Center;
+            control.HeightRequest = 40;
+            control.Margin = new Thickness(0);
+            control.TextColor = Graphics.Theme.text;
+            control.FontSize = Settings.Default.FontSize;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MintInventory.Enums
+{
+    public enum NavigationDirection
+    {
+        Forward,
+        Backwards,
+        InPlace,
+    }
+}

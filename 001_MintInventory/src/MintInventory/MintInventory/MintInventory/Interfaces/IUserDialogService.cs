@@ -1,0 +1,9 @@
+namespace MintInventory.Interfaces
+{
+    public interface IUserDialogService
+    {
+        void ShowLoading();
+
+        void HideLoading();
+    }
+}

@@ -1,0 +1,8 @@
+namespace MintInventory.Models
+{
+    public enum MenuItemType
+    {
+        Browse,
+        About,
+    }
+}

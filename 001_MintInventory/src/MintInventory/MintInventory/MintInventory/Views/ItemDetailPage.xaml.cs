@@ -1,0 +1,37 @@
+using MintInventory.Helpers;
+using MintInventory.Models;
+using MintInventory.Models.Enums;
+using MintInventory.ViewModels;
+using System;
+using System.ComponentModel;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace MintInventory.Views
+{
+    [DesignTimeVisible(false)]
+    public partial class ItemDetailPage : ContentPage
+    {
+        public ItemDetailPage(ItemDetailViewModel viewModel)
+        {
+            BindingContext = viewModel;
+        }
+
+        public ItemDetailPage()
+        {
+            InitializeComponent();
+        }
+
+        async void Save_Clicked(object sender, EventArgs e)
+        {
+            var vm = ((ItemDetailViewModel)BindingContext);
+            await vm.Save();
+        }
+
+        async void Cancel_Clicked(object sender, EventArgs e)
+        {
+            var vm = ((ItemDetailViewModel)BindingContext);
+            await Shell.Current.GoToAsync("..");
+        }
+    }
+}

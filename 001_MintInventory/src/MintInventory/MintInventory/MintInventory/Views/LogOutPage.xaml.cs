@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace MintInventory.Views
+{
+    public class LogOutPage : ContentPage
+    {
+        public LogOutPage()
+        {
+
+        }
+    }
+}

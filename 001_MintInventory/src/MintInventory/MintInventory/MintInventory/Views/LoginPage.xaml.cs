@@ -1,0 +1,20 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace MintInventory.Views
+{
+    public partial class LoginPage : ContentPage
+    {
+        public LoginPage()
+        {
+            InitializeComponent();
+        }
+
+        private void Button_OnClicked(object sender, EventArgs e)
+        {
+            Application.Current.MainPage = new AppShell();
+            Shell.Current.GoToAsync("//ItemsPage");
+        }
+    }
+}

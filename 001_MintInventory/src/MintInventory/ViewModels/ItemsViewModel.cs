@@ -1,0 +1,72 @@
+using MintInventory.Models;
+using MintInventory.Services;
+using MintInventory.Views;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace MintInventory.ViewModels
+{
+    public class ItemsViewModel : BaseViewModel
+    {
+        private ObservableCollection<MaterialItem> items;
+        public ObservableCollection<MaterialItem> Items
+        {
+            get { return items; }
+            set { items = value; }
+        }
+        public Command LoadItemsCommand { get; set; }
+        public ItemsViewModel()
+        {
+            LoadItemsCommand = new Command(async () => await LoadItems());
+        }
+        public static List<MaterialItem> materialItems = new List<MaterialItem>();
+        async Task LoadItems()
+        {
+            IsBusy = true;
+            try
+            {
+                materialItems = new List<MaterialItem>(await DataStore.GetMaterialItemsAsync());
+            }
+            catch (Exception e)
+            {
+
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+
+        async void AddItem_OnClicked(NewItemPage obj, MaterialItem item)
+        {
+            var materialName = obj.MN.Text;
+            var quantity = obj.Q.Text;
+            var warehouseName = obj.W.Text;
+            int qantity;
+
+
+            if (string.IsNullOrEmpty(materialName) ||
+                     string.IsNullOrEmpty(quantity) ||
+                     string.IsNullOrEmpty(warehouseName))
+            {
+                await Application.Current.MainPage.DisplayAlert("Alert",
+                        "Please enter all required fields.",
+                            "OK");
+                return;
+            }
+            bool quantityParsed = int.TryParse(quantity, out qantity);
+            if (!quantityParsed)
+            {
+                await Application.Current.MainPage.DisplayAlert("Alert",
+                            "Please enter a valid number for item quantity.",
+                                "OK");
+                return;
+            }
+            ItemDetailPage.AddStockAsync(materialName, qantity, warehouseName);
+            await Application.Current.MainPage.Navigation.PopAsync();
+         }
+    }
+}
