@@ -7,11 +7,18 @@ namespace MintInventory.iOS
     {
         static void Main(string[] args)
         {
+            UIApplication.Main(args, null, "AppDelegate");
         }
     }
 
     [Register("AppDelegate")]
     public class AppDelegate : Xamarin.Forms.Platform.iOS.FormsApplicationDelegate
     {
+        public override bool FinishedLaunching(UIApplication app, NSDictionary options)
+        {
+            global::Xamarin.Forms.Forms.Init();
+            LoadApplication(new App());
+            return base.FinishedLaunching(app, options);
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace MintInventory.Controls
         //Set border color
         public Color BorderColor
         {
+            get { return (Color)GetValue(BorderColorProperty); }
             set { SetValue(BorderColorProperty, value); }
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
@@ -27,6 +28,16 @@ namespace MintInventory.ViewModels
             set { SetProperty(ref title, value); }
         }
 
+        protected bool SetProperty<T>(ref T backingStore, T value, [CallerMemberName] string propertyName = "")
+        {
+            if (EqualityComparer<T>.Default.Equals(backingStore, value))
+                return false;
+
+            backingStore = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
         #region INotifyPropertyChanged
         public event PropertyChangedEventHandler PropertyChanged;
         protected void OnPropertyChanged([CallerMemberName] string propertyName = "")
@@ -35,6 +46,9 @@ namespace MintInventory.ViewModels
         }
         #endregion
 
-        public BaseViewModel() { }
+        public BaseViewModel()
+        {
+            userDialogService = DependencyService.Get<IUserDialogService>();
+        }
     }
 }

@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using MintInventory.Managers;
 using MintInventory.Models;
 using Xamarin.Forms;
 using MintInventory.Views;
 
 namespace MintInventory.ViewModels
 {
+    [QueryProperty(nameof(ItemID), nameof(ItemID))]
     public partial class ItemDetailViewModel : BaseViewModel
     {
         public Command AddStockCommand { get; set; }
@@ -13,6 +17,12 @@ namespace MintInventory.ViewModels
 
         double quantity;
         public double Quantity { get => quantity; set => quantity = value; }
+
+        //Loads the item with that MaterialID from the store
+        public string ItemID
+        {
+            set => LoadItem(int.Parse(value));
+        }
 
         public ItemDetailViewModel(MaterialItem item = null)
         {
@@ -24,15 +34,35 @@ namespace MintInventory.ViewModels
 
         async void DeleteStock()
         {
-            if (Item.Quantity >= 5)
+            if (Item.OnHandQuantity >= 5)
             {
-                Item.Quantity -= 5;
+                Item.OnHandQuantity -= 5;
                 await Application.Current.MainPage.Navigation.PopAsync();
             }
             else
             {
                 await Application.Current.MainPage.DisplayAlert("Alert", "Not enough stock to delete!", "OK");
             }
+        }
+
+        async void LoadItem(int id)
+        {
+            Item = await DataStore.GetItemAsync(id);
+            OnPropertyChanged(nameof(Item));
+        }
+
+        public async Task AddStockAsync()
+        {
+            Item.OnHandQuantity += Quantity;
+            await DataStore.UpdateItemAsync(Item);
+            await Application.Current.MainPage.Navigation.PopAsync();
+        }
+
+        //Stores the item and sends all items to the server
+        public async Task Save()
+        {
+            await DataStore.UpdateItemAsync(Item);
+            await new APIManager().GetAllOfflineItemList(new List<MaterialItem>(await DataStore.GetItemsAsync()));
         }
     }
 

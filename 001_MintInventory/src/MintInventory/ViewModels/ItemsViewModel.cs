@@ -1,3 +1,4 @@
+using MintInventory.Controls;
 using MintInventory.Models;
 using MintInventory.Services;
 using MintInventory.Views;
@@ -20,7 +21,9 @@ namespace MintInventory.ViewModels
         public Command LoadItemsCommand { get; set; }
         public ItemsViewModel()
         {
+            Items = new ObservableCollection<MaterialItem>();
             LoadItemsCommand = new Command(async () => await LoadItems());
+            MessagingCenter.Subscribe<NewItemPage, Product>(this, "AddItem", AddItem_OnClicked);
         }
         public static List<MaterialItem> materialItems = new List<MaterialItem>();
         async Task LoadItems()
@@ -28,7 +31,10 @@ namespace MintInventory.ViewModels
             IsBusy = true;
             try
             {
-                materialItems = new List<MaterialItem>(await DataStore.GetMaterialItemsAsync());
+                materialItems = new List<MaterialItem>(await DataStore.GetItemsAsync());
+                Items.Clear();
+                foreach (var item in materialItems)
+                    Items.Add(item);
             }
             catch (Exception e)
             {
@@ -40,7 +46,13 @@ namespace MintInventory.ViewModels
             }
         }
 
-        async void AddItem_OnClicked(NewItemPage obj, MaterialItem item)
+        public void InitSearchHandler(ItemSearchHandler handler)
+        {
+            handler.Item = materialItems;
+            handler.SelectedItemNavigationTarget = typeof(ItemDetailPage);
+        }
+
+        async void AddItem_OnClicked(NewItemPage obj, Product item)
         {
             var materialName = obj.MN.Text;
             var quantity = obj.Q.Text;
@@ -65,7 +77,7 @@ namespace MintInventory.ViewModels
                                 "OK");
                 return;
             }
-            ItemDetailPage.AddStockAsync(materialName, qantity, warehouseName);
+            await new NewItemViewModel { MaterialName = materialName, Quantity = qantity, WarehouseName = warehouseName }.AddNewStockAsync();
             await Application.Current.MainPage.Navigation.PopAsync();
          }
     }

@@ -1,10 +1,14 @@
 using System;
 using System.Diagnostics;
+using System.Threading.Tasks;
+using MintInventory.Managers;
 using MintInventory.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using MintInventory.Interfaces;
 using MintInventory.Views;
+using MintInventory.Shared;
+using Rg.Plugins.Popup.Services;
 
 namespace MintInventory.ViewModels
 {
@@ -20,8 +24,12 @@ namespace MintInventory.ViewModels
         public string Password { get => password; set => password = value; }
 
 
+        readonly LoginPage loginPage;
+        readonly APIManager apiManager = new APIManager();
+
         public LoginViewModel(LoginPage logInpage)
         {
+            loginPage = logInpage;
             LoginCommand = new Command(LoginRequest);
             ForgotPasswordCommand = new Command(ForgotPasswordRequest);
         }
@@ -32,13 +40,13 @@ namespace MintInventory.ViewModels
             {
                 ShowLoading();
                 try{
-                    var getData = await APIConsumer.SharedInstance.LogIn(UserName, Password);
+                    var getData = await apiManager.Login(Password, UserName);
                     if (getData == "Authenticated Successfully")
                     {
-                        GetData(UserName);
+                        await GetData(UserName);
                         Preferences.Clear();
                         SaveCredential(UserName, Password);
-                        await Application.Current.MainPage.Navigation.PopAsync();
+                        loginPage.Button_OnClicked(this, EventArgs.Empty);
                     }
                     else
                     {
@@ -53,8 +61,47 @@ namespace MintInventory.ViewModels
             }
         }
 
-        void ForgotPasswordRequest()
+        async void ForgotPasswordRequest()
         {
+            await PopupNavigation.Instance.PushAsync(new ForgotPasswordPopup());
+        }
+
+        bool NetworkReachability()
+        {
+            if (Connectivity.NetworkAccess == NetworkAccess.Internet)
+                return true;
+            AlertMessage("Network", "No internet connection. Please connect and try again.");
+            return false;
+        }
+
+        void ShowLoading()
+        {
+            userDialogService.ShowLoading();
+        }
+
+        void HideLoading()
+        {
+            userDialogService.HideLoading();
+        }
+
+        void AlertMessage(string title, string message)
+        {
+            Application.Current.MainPage.DisplayAlert(title, message, "OK");
+        }
+
+        //Downloads the user's on-hand list into the data store
+        async Task GetData(string userName)
+        {
+            var response = await apiManager.DownloadOnHandList(userName);
+            foreach (var item in response.OnHandDownloadDataList)
+                await DataStore.UpdateItemAsync(item);
+        }
+
+        //The password is not kept: Constants has no key for it
+        void SaveCredential(string userName, string password)
+        {
+            Preferences.Set(Constants.Username, userName);
+            Preferences.Set(Constants.IsAuthenticated, true);
         }
     }
 }

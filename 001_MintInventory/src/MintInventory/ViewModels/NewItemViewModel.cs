@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using MintInventory.Models;
 
@@ -24,6 +26,41 @@ namespace MintInventory.ViewModels
             AddStockCommand = new Command(async () => await AddNewStockAsync());
             DeleteStockCommand = new Command(async () => await RemoveOldStockAsync());
             
+        }
+
+        //Adds Quantity to the item of that name and warehouse, or adds a new item
+        public async Task AddNewStockAsync()
+        {
+            var items = await DataStore.GetItemsAsync();
+            var item = await FindItemAsync() ?? new MaterialItem
+            {
+                AgencyID = items.FirstOrDefault()?.AgencyID,
+                MaterialID = (items.Max(i => i.MaterialID) ?? 0) + 1,
+                MaterialName = MaterialName,
+                WarehouseName = WarehouseName,
+                OnHandQuantity = 0,
+            };
+            item.OnHandQuantity += Quantity;
+            await DataStore.UpdateItemAsync(item);
+        }
+
+        //Takes Quantity off the item of that name and warehouse
+        public async Task RemoveOldStockAsync()
+        {
+            var item = await FindItemAsync();
+            if (item == null || item.OnHandQuantity < Quantity)
+            {
+                await Application.Current.MainPage.DisplayAlert("Alert", "Not enough stock to remove!", "OK");
+                return;
+            }
+            item.OnHandQuantity -= Quantity;
+            await DataStore.UpdateItemAsync(item);
+        }
+
+        async Task<MaterialItem> FindItemAsync()
+        {
+            var items = await DataStore.GetItemsAsync();
+            return items.FirstOrDefault(i => i.MaterialName == MaterialName && i.WarehouseName == WarehouseName);
         }
     }
 }

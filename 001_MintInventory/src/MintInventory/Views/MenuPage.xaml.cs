@@ -29,8 +29,12 @@ namespace MintInventory.Views
                 if (e.SelectedItem == null) return;
                 var id = (int)((HomeMenuItem)e.SelectedItem).Id;
                 await RootPage.NavigateFromMenu(id);
+                forms_menu_list.SelectedItem = null;
             };
         }
+
+        //The shell that opens the menu's pages
+        AppShell RootPage => Application.Current.MainPage as AppShell;
 
         //All menu items
         private List<HomeMenuItem> menuItems;

@@ -15,6 +15,7 @@ namespace MintInventory.Views
             InitializeComponent();
             //Load internal inventory list
             inventoryList = DependencyService.Get<InventoryClass>();
+            BindingContext = inventoryList;
         }
 
         //Internal inventory list

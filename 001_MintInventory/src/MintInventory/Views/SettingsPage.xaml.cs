@@ -1,4 +1,6 @@
+using System.IO;
 using MintInventory.Models;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -15,6 +17,11 @@ namespace MintInventory.Views
             InitializeComponent();
             //Load internal inventory list
             inventoryList = DependencyService.Get<InventoryClass>();
+            //Export the inventory list as CSV to the app's data folder
+            var path = Path.Combine(FileSystem.AppDataDirectory, "inventory.csv");
+            File.WriteAllText(path, inventoryList.ToCsv());
+            FilePath.Text = path;
+            CsvText.Text = File.ReadAllText(path);
         }
 
         //Internal inventory list

@@ -7,6 +7,11 @@ namespace MintInventory.Views
     // Scanner page based on the ZXing.Net.Mobile library
     public partial class ZXingScanningPage : ZXingScannerPage
     {
+        public ZXingScanningPage()
+        {
+            OnScanResult += Handle_OnScanResult;
+        }
+
         public void Handle_OnScanResult(Result result)
         {
             scanResult = result;

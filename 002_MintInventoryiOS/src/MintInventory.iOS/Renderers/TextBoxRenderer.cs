@@ -5,6 +5,7 @@ using MintInventory.Controls;
 using MintInventory.iOS.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
+using UIKit;
 
 [assembly: ExportRenderer (typeof (TextBox), typeof (TextBoxRenderer))]
 
@@ -30,7 +31,8 @@ namespace MintInventory.iOS.Renderers
 
 		private void Initialize ()
 		{
-			BorderStyle = UITextBorderStyle.Line;
+			Control.BorderStyle = UITextBorderStyle.Line;
+			UpdateBorderColor ();
 			SetNeedsDisplay ();
 		}
 
@@ -40,12 +42,24 @@ namespace MintInventory.iOS.Renderers
 			Initialize ();
 		}
 
+		private BorderLineLayer borderLine;
+
+		// One line along the field's bottom edge, in the TextBox's BorderColor
 		private void UpdateBorderColor ()
 		{
+			if (borderLine == null) {
+				borderLine = new BorderLineLayer (Control.Frame);
+				Control.Layer.AddSublayer (borderLine);
+			}
+			borderLine.BackgroundColor = FormElement.BorderColor.ToCGColor ();
 		}
 
 		private class BorderLineLayer : CALayer
 		{
+			public BorderLineLayer (CGRect field)
+			{
+				Frame = new CGRect (0, field.Height - 1, field.Width, 1);
+			}
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using MintInventory.CommonServices;
 using MintInventory.Enums;
-using MintInventory.Events;
 using MintInventory.Models;
-using MintInventory.Models.Screens;
 using MintInventory.ViewModels;
 using MintInventory.Views;
 using System;
@@ -46,7 +44,7 @@ namespace MintInventory.Controls
                 if (_selectedItemNavigationTarget == typeof(ItemDetailPage))
                 {
                     App.IsAddNewItemEnabledInItemDetailPage = true;
-                    await Shell.Current.GoToAsync($"{Routes.ItemDetailPage}?{nameof(ItemDetailViewModel.ItemID)}={((MaterialItem)item).OMCode}");
+                    await Shell.Current.GoToAsync($"{Routes.ItemDetailPage}?{nameof(ItemDetailViewModel.ItemID)}={((MaterialItem)item).MaterialID}");
                 }
             }
         }

@@ -1,6 +1,4 @@
 using MintInventory.Models;
-using MintInventory.Models.Request;
-using MintInventory.Models.Response;
 using MintInventory.Services;
 using Newtonsoft.Json;
 using System;
@@ -12,11 +10,12 @@ namespace MintInventory.Managers
     class APIManager
     {
         private IWebService webService;
-        const string BaseUrl = "https://inventory-api.example/InventoryAPI/api/";
-        const string LoginBaseUrl = "https://inventory-api.example/ECMAPI/api/";
+        static string BaseUrl => Settings.Default.ServerUrl + "InventoryAPI/api/";
+        static string LoginBaseUrl => Settings.Default.ServerUrl + "ECMAPI/api/";
 
         public APIManager()
         {
+            webService = new WebService();
         }
 
         public async Task<string> Login(string password, string userName)
@@ -29,6 +28,28 @@ namespace MintInventory.Managers
 
             var result = await webService.PostAsync<string>(LoginBaseUrl, "Login", param);
             return result;
+        }
+
+        public async Task<string> ForgotPassword(string userName)
+        {
+            var param = new Dictionary<string, string>
+            {
+                { "username", userName},
+            };
+
+            var result = await webService.PostAsync<string>(LoginBaseUrl, "ForgotPassword", param);
+            return result;
+        }
+
+        public async Task<Response> DownloadOnHandList(string userName)
+        {
+            var param = new Dictionary<string, string>
+            {
+                { "username", userName},
+            };
+
+            var result = await webService.GetAsync<Response>(BaseUrl, WebServiceUrls.DownloadOnHandList, param);
+            return JsonConvert.DeserializeObject<Response>(result);
         }
 
         public async Task<string> GetAllOfflineItemList(List<MaterialItem> materialItems)

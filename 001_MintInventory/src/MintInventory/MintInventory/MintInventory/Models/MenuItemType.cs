@@ -4,5 +4,7 @@ namespace MintInventory.Models
     {
         Browse,
         About,
+        Sales,
+        Export,
     }
 }

@@ -1,6 +1,5 @@
 using MintInventory.Helpers;
 using MintInventory.Models;
-using MintInventory.Models.Enums;
 using MintInventory.ViewModels;
 using System;
 using System.ComponentModel;
@@ -14,12 +13,14 @@ namespace MintInventory.Views
     {
         public ItemDetailPage(ItemDetailViewModel viewModel)
         {
+            InitializeComponent();
             BindingContext = viewModel;
         }
 
         public ItemDetailPage()
         {
             InitializeComponent();
+            BindingContext = new ItemDetailViewModel();
         }
 
         async void Save_Clicked(object sender, EventArgs e)

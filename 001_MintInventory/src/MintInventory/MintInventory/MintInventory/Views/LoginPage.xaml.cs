@@ -1,4 +1,5 @@
 using System;
+using MintInventory.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -9,9 +10,10 @@ namespace MintInventory.Views
         public LoginPage()
         {
             InitializeComponent();
+            BindingContext = new LoginViewModel(this);
         }
 
-        private void Button_OnClicked(object sender, EventArgs e)
+        internal void Button_OnClicked(object sender, EventArgs e)
         {
             Application.Current.MainPage = new AppShell();
             Shell.Current.GoToAsync("//ItemsPage");

@@ -5,5 +5,7 @@ namespace MintInventory.Models
         public MenuItemType Id { get; set; }
 
         public string Title { get; set; }
+
+        public string Icon { get; set; }
     }
 }

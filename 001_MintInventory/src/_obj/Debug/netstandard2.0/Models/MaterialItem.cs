@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace MintInventory.Models
@@ -29,5 +32,14 @@ namespace MintInventory.Models
         public string Unit { set; get; }
 
         public string BarCode { set; get; }
+    }
+
+    public static class MaterialItemExtensions
+    {
+        //The items whose name contains the query, ignoring case
+        public static List<MaterialItem> Filter(this IEnumerable<MaterialItem> items, string query)
+        {
+            return items.Where(item => item.MaterialName?.IndexOf(query, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+        }
     }
 }

@@ -20,20 +20,20 @@ namespace MintInventory.Services
 		}
 		public async Task<bool> UpdateItemAsync(MaterialItem item)
 		{
-			var _item = items.Where((MaterialItem arg) => arg.AgencyID == item.AgencyID).FirstOrDefault();
+			var _item = items.Where((MaterialItem arg) => arg.MaterialID == item.MaterialID).FirstOrDefault();
 			items.Remove(_item);
 			items.Add(item);
 			return await Task.FromResult(true);
 		}
 		public async Task<bool> DeleteItemAsync(int id)
 		{
-			var _item = items.Where((MaterialItem arg) => arg.AgencyID == id).FirstOrDefault();
+			var _item = items.Where((MaterialItem arg) => arg.MaterialID == id).FirstOrDefault();
 			items.Remove(_item);
 			return await Task.FromResult(true);
 		}
 		public async Task<MaterialItem> GetItemAsync(int id)
 		{
-			return await Task.FromResult(items.FirstOrDefault(s => s.AgencyID == id));
+			return await Task.FromResult(items.FirstOrDefault(s => s.MaterialID == id));
 		}
 		public async Task<IEnumerable<MaterialItem>> GetItemsAsync(bool forceRefresh = false)
 		{

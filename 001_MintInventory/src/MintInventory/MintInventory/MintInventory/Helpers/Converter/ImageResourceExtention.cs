@@ -1,4 +1,5 @@
-using MintInventory.Models.Enums;
+using System;
+using System.Reflection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -25,6 +26,17 @@ namespace MintInventory.Helpers
 
         public ImageResourceExtension()
         {
+        }
+
+        //The image from the app's embedded resources, or from a file when ToFileImageSource is set
+        public object ProvideValue(IServiceProvider serviceProvider)
+        {
+            if (_source == null)
+                return null;
+
+            return _toFileImageSource
+                ? ImageSource.FromFile(_source)
+                : ImageSource.FromResource(_source, typeof(ImageResourceExtension).GetTypeInfo().Assembly);
         }
     }
 }

@@ -1,0 +1,18 @@
+using Xamarin.Forms;
+
+namespace MintInventory.Views
+{
+    // SettingsPage as its XAML builds it: the CSV file's path and its text
+    public partial class SettingsPage
+    {
+        internal Label FilePath, CsvText;
+
+        void InitializeComponent()
+        {
+            Title = "CSV-Export";
+            FilePath = new Label { TextColor = Graphics.Theme.midLightGray };
+            CsvText = new Label { TextColor = Graphics.Theme.text };
+            Content = new StackLayout { Children = { FilePath, CsvText } };
+        }
+    }
+}
