@@ -10,17 +10,12 @@ namespace Xamarin.Forms.Xaml
 {
     public enum XamlCompilationOptions { Skip, Compile }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly)]
-    public class XamlCompilationAttribute : Attribute
+    public class XamlCompilationAttribute(XamlCompilationOptions compilationOptions) : Attribute
     {
-        public XamlCompilationAttribute(XamlCompilationOptions compilationOptions) => CompilationOptions = compilationOptions;
-        public XamlCompilationOptions CompilationOptions { get; }
+        public XamlCompilationOptions CompilationOptions => compilationOptions;
     }
 
-    public interface IMarkupExtension
-    {
-        object ProvideValue(IServiceProvider serviceProvider);
-    }
+    public interface IMarkupExtension { object ProvideValue(IServiceProvider serviceProvider); }
 }
 
 namespace Xamarin.Essentials
@@ -28,7 +23,7 @@ namespace Xamarin.Essentials
     // Kept in memory while the app runs.
     public static class Preferences
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly Dictionary<string, object> values = new();
         public static void Set<T>(string key, T value) => values[key] = value;
         public static T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out var value) ? (T)value : defaultValue;
         public static void Clear() => values.Clear();
@@ -36,10 +31,7 @@ namespace Xamarin.Essentials
 
     public enum NetworkAccess { None, Internet }
 
-    public static class Connectivity
-    {
-        public static NetworkAccess NetworkAccess { get; set; } = NetworkAccess.Internet;
-    }
+    public static class Connectivity { public static NetworkAccess NetworkAccess { get; set; } = NetworkAccess.Internet; }
 
     // There is no browser: the address is printed.
     public static class Browser
@@ -72,7 +64,7 @@ namespace Rg.Plugins.Popup.Services
 {
     public class PopupNavigation
     {
-        readonly List<PopupPage> popupStack = new List<PopupPage>();
+        readonly List<PopupPage> popupStack = new();
         public static PopupNavigation Instance { get; } = new PopupNavigation();
         public IReadOnlyList<PopupPage> PopupStack => popupStack;
 

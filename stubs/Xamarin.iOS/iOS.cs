@@ -13,12 +13,7 @@ using Xamarin.Forms;
 
 namespace Foundation
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    public class RegisterAttribute : Attribute
-    {
-        public RegisterAttribute(string name) => Name = name;
-        public string Name { get; }
-    }
+    public class RegisterAttribute(string name) : Attribute { public string Name => name; }
 
     public class NSDictionary { }
 }
@@ -53,10 +48,7 @@ namespace UIKit
         public void SetNeedsDisplay() => NeedsDisplay = true;
     }
 
-    public class UITextField : UIView
-    {
-        public UITextBorderStyle BorderStyle { get; set; }
-    }
+    public class UITextField : UIView { public UITextBorderStyle BorderStyle { get; set; } }
 
     public class UIApplicationDelegate
     {
@@ -84,18 +76,16 @@ namespace Xamarin.Forms
     }
 
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public class ExportRendererAttribute : Attribute
+    public class ExportRendererAttribute(Type handler, Type target) : Attribute
     {
-        public ExportRendererAttribute(Type handler, Type target) { Handler = handler; Target = target; }
-        public Type Handler { get; }
-        public Type Target { get; }
+        public Type Handler => handler;
+        public Type Target => target;
     }
 
-    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+    public class ElementChangedEventArgs<TElement>(TElement oldElement, TElement newElement) : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement) { OldElement = oldElement; NewElement = newElement; }
-        public TElement OldElement { get; }
-        public TElement NewElement { get; }
+        public TElement OldElement => oldElement;
+        public TElement NewElement => newElement;
     }
 }
 
@@ -106,10 +96,7 @@ namespace Xamarin.Forms.Platform.iOS
         public static CGColor ToCGColor(this Color color) => new(color.R, color.G, color.B, color.A);
     }
 
-    public interface IVisualElementRenderer
-    {
-        void SetElement(VisualElement element);
-    }
+    public interface IVisualElementRenderer { void SetElement(VisualElement element); }
 
     public static class Platform
     {

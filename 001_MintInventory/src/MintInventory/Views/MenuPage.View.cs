@@ -16,7 +16,7 @@ namespace MintInventory.Views
                 {
                     var icon = new IconLabel();
                     icon.SetBinding(Label.TextProperty, "Icon");
-                    var title = new Label { TextColor = Graphics.Theme.text };
+                    var title = new Label();
                     title.SetBinding(Label.TextProperty, "Title");
                     return new ViewCell { View = new StackLayout { Children = { icon, title } } };
                 })

@@ -14,22 +14,22 @@ namespace MintInventory.Views
         void InitializeComponent()
         {
             var stock = new NewItemViewModel();
-            MN = new TextBox { Placeholder = "Material name" };
+            MN = new TextBox();
             MN.SetBinding(Entry.TextProperty, "name");
             MN.TextChanged += (sender, e) => stock.MaterialName = e.NewTextValue;
-            var price = new TextBox { Placeholder = "Price EUR" };
+            var price = new TextBox();
             price.SetBinding(Entry.TextProperty, "amount");
-            var image = new TextBox { Placeholder = "Image" };
+            var image = new TextBox();
             image.SetBinding(Entry.TextProperty, "image");
-            Q = new TextBox { Placeholder = "Quantity" };
+            Q = new TextBox();
             Q.SetBinding(Entry.TextProperty, "Quantity");
-            W = new TextBox { Placeholder = "Warehouse" };
+            W = new TextBox();
             W.SetBinding(Entry.TextProperty, "WarehouseName");
             var addStock = new Button { Text = "Add stock" };
             addStock.SetBinding(Button.CommandProperty, "AddStockCommand");
             var removeStock = new Button { Text = "Remove stock" };
             removeStock.SetBinding(Button.CommandProperty, "DeleteStockCommand");
-            desc = new Label { TextColor = Graphics.Theme.text };
+            desc = new Label();
             var scan = new Button { Text = "Scan" };
             scan.Clicked += Scan_Clicked;
             var save = new Button { Text = "Save" };

@@ -12,9 +12,9 @@ namespace MintInventory.Views
             {
                 ItemTemplate = new DataTemplate(() =>
                 {
-                    var name = new Label { TextColor = Graphics.Theme.text };
+                    var name = new Label();
                     name.SetBinding(Label.TextProperty, "name");
-                    var price = new Label { TextColor = Graphics.Theme.text };
+                    var price = new Label();
                     price.SetBinding(Label.TextProperty, "EURprice");
                     return new ViewCell { View = new StackLayout { Children = { name, new Label { Text = "EUR" }, price } } };
                 })

@@ -10,8 +10,8 @@ namespace MintInventory.Views
         void InitializeComponent()
         {
             Title = "CSV-Export";
-            FilePath = new Label { TextColor = Graphics.Theme.midLightGray };
-            CsvText = new Label { TextColor = Graphics.Theme.text };
+            FilePath = new Label();
+            CsvText = new Label();
             Content = new StackLayout { Children = { FilePath, CsvText } };
         }
     }

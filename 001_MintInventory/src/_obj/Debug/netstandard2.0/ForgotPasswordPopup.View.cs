@@ -10,7 +10,7 @@ namespace MintInventory.Shared
 
         void InitializeComponent()
         {
-            UserName = new TextBox { Placeholder = "User name" };
+            UserName = new TextBox();
             var forgot = new Button { Text = "Forgot" };
             forgot.Clicked += ButtonForgot_OnClicked;
             var cancel = new Button { Text = "Cancel" };

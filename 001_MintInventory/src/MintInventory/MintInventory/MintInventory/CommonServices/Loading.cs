@@ -10,8 +10,6 @@ namespace MintInventory.CommonServices
         Loading()
         {
             IsVisible = false;
-            IsRunning = true;
-            HorizontalOptions = LayoutOptions.Center;
         }
     }
 }

@@ -8,13 +8,13 @@ namespace MintInventory.Views
     {
         void InitializeComponent()
         {
-            var name = new Label { TextColor = Graphics.Theme.text };
+            var name = new Label();
             name.SetBinding(Label.TextProperty, "Item.MaterialName");
-            var warehouse = new Label { TextColor = Graphics.Theme.midLightGray };
+            var warehouse = new Label();
             warehouse.SetBinding(Label.TextProperty, "Item.Warehouse");
-            var onHand = new Label { TextColor = Graphics.Theme.text };
+            var onHand = new Label();
             onHand.SetBinding(Label.TextProperty, "Item.OnHandQuantity");
-            var quantity = new TextBox { Placeholder = "Quantity" };
+            var quantity = new TextBox();
             quantity.SetBinding(Entry.TextProperty, "Quantity");
             var addStock = new Button { Text = "Add stock" };
             addStock.SetBinding(Button.CommandProperty, "AddStockCommand");

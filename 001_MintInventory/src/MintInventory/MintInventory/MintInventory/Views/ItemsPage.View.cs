@@ -22,13 +22,13 @@ namespace MintInventory.Views
 
         object CreateItemCell()
         {
-            var name = new Label { TextColor = Graphics.Theme.text };
+            var name = new Label();
             name.SetBinding(Label.TextProperty, "MaterialName");
-            var warehouse = new Label { TextColor = Graphics.Theme.midLightGray };
+            var warehouse = new Label();
             warehouse.SetBinding(Label.TextProperty, "Warehouse");
-            var onHand = new Label { TextColor = Graphics.Theme.text };
+            var onHand = new Label();
             onHand.SetBinding(Label.TextProperty, "OnHandQuantity");
-            var delete = new MenuItem { Text = "Delete", IsDestructive = true };
+            var delete = new MenuItem { Text = "Delete" };
             delete.Clicked += OnDelete;
             var cell = new ViewCell { View = new StackLayout { Children = { name, warehouse, onHand } } };
             cell.ContextActions.Add(delete);

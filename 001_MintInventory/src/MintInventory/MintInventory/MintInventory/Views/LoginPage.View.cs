@@ -11,9 +11,9 @@ namespace MintInventory.Views
         void InitializeComponent()
         {
             var logo = new Image { Source = (ImageSource)new ImageResourceExtension { Source = "MintInventory.logo.png" }.ProvideValue(null) };
-            var userName = new TextBox { Placeholder = "User name" };
+            var userName = new TextBox();
             userName.SetBinding(Entry.TextProperty, "UserName");
-            var password = new TextBox { Placeholder = "Password", IsPassword = true };
+            var password = new TextBox { IsPassword = true };
             password.SetBinding(Entry.TextProperty, "Password");
             var login = new Button { Text = "Login", BackgroundColor = Graphics.Theme.navBar };
             login.SetBinding(Button.CommandProperty, "LoginCommand");
