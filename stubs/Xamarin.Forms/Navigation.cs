@@ -22,8 +22,6 @@ public class Application : Element
 
 public interface INavigation
 {
-    IReadOnlyList<Page> NavigationStack { get; }
-    IReadOnlyList<Page> ModalStack { get; }
     Task PushAsync(Page page);
     Task PopAsync();
     Task PushModalAsync(Page page);
@@ -34,9 +32,6 @@ public interface INavigation
 class PageStack(Func<Page> root) : INavigation
 {
     readonly List<Page> stack = new(), modal = new();
-
-    public IReadOnlyList<Page> NavigationStack => stack;
-    public IReadOnlyList<Page> ModalStack => modal;
     public Page Top => modal.LastOrDefault() ?? stack.LastOrDefault() ?? root();
 
     public Task PushAsync(Page page) => Change(() => stack.Add(page));
@@ -56,11 +51,7 @@ class PageStack(Func<Page> root) : INavigation
         return Task.CompletedTask;
     }
 
-    internal void Clear()
-    {
-        stack.Clear();
-        modal.Clear();
-    }
+    internal void Clear() { stack.Clear(); modal.Clear(); }
 }
 
 public class AlertArguments(string title, string message, string cancel)
@@ -107,7 +98,6 @@ public class ShellContent : Element
     Page page;
     public string Title { get; set; }
     public string Route { get; set; }
-    public string Icon { get; set; }
     public bool FlyoutItemIsVisible { get; set; } = true;
     public DataTemplate ContentTemplate { get; set; }
     public Page Page => page ?? (page = (Page)ContentTemplate.CreateContent());

@@ -74,20 +74,11 @@ namespace MintInventory.ViewModels
             return false;
         }
 
-        void ShowLoading()
-        {
-            userDialogService.ShowLoading();
-        }
+        void ShowLoading() => userDialogService.ShowLoading();
 
-        void HideLoading()
-        {
-            userDialogService.HideLoading();
-        }
+        void HideLoading() => userDialogService.HideLoading();
 
-        void AlertMessage(string title, string message)
-        {
-            Application.Current.MainPage.DisplayAlert(title, message, "OK");
-        }
+        void AlertMessage(string title, string message) => Application.Current.MainPage.DisplayAlert(title, message, "OK");
 
         //Downloads the user's on-hand list into the data store
         async Task GetData(string userName)

@@ -1,4 +1,3 @@
-using MintInventory.Helpers;
 using MintInventory.Views;
 using Xamarin.Forms;
 
@@ -10,9 +9,9 @@ namespace MintInventory
         void InitializeComponent()
         {
             Items.Add(new ShellContent { Title = "Login", Route = "LoginPage", FlyoutItemIsVisible = false, ContentTemplate = new DataTemplate(typeof(LoginPage)) });
-            Items.Add(new ShellContent { Title = "Items", Route = "ItemsPage", Icon = IconMapper.Items, ContentTemplate = new DataTemplate(typeof(ItemsPage)) });
-            Items.Add(new ShellContent { Title = "Settings", Route = "MenuPage", Icon = IconMapper.Setting, ContentTemplate = new DataTemplate(typeof(MenuPage)) });
-            Items.Add(new ShellContent { Title = "About", Route = "AboutPage", Icon = IconMapper.Info, ContentTemplate = new DataTemplate(typeof(AboutPage)) });
+            Items.Add(new ShellContent { Title = "Items", Route = "ItemsPage", ContentTemplate = new DataTemplate(typeof(ItemsPage)) });
+            Items.Add(new ShellContent { Title = "Settings", Route = "MenuPage", ContentTemplate = new DataTemplate(typeof(MenuPage)) });
+            Items.Add(new ShellContent { Title = "About", Route = "AboutPage", ContentTemplate = new DataTemplate(typeof(AboutPage)) });
             Items.Add(new MenuItem { Text = "Logout", Command = new Command(Logout) });
         }
     }

@@ -1,15 +1,8 @@
-using Xamarin.Forms;
-
 namespace MintInventory.Views
 {
-    // MainPageMaster as its XAML builds it: a Logout button
+    // MainPageMaster as its XAML builds it; the shell's flyout is the app's menu
     public partial class MainPageMaster
     {
-        void InitializeComponent()
-        {
-            var logout = new Button { Text = "Logout" };
-            logout.Clicked += Logout_Clicked;
-            Content = new StackLayout { Children = { logout } };
-        }
+        void InitializeComponent() => Title = "Menu";
     }
 }

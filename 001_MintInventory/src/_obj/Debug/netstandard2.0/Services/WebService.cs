@@ -23,25 +23,17 @@ namespace MintInventory.Services
             client = new HttpClient { Timeout = TimeSpan.FromSeconds(TIMEOUT) };
         }
 
-        public Task<string> GetAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters)
-        {
-            return SendAsync(HttpMethod.Get, BaseUrl, action, parameters);
-        }
+        public Task<string> GetAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters) =>
+            SendAsync(HttpMethod.Get, BaseUrl, action, parameters);
 
-        public Task<string> PostAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters)
-        {
-            return SendAsync(HttpMethod.Post, BaseUrl, action, parameters);
-        }
+        public Task<string> PostAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters) =>
+            SendAsync(HttpMethod.Post, BaseUrl, action, parameters);
 
-        public Task<string> PutAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters)
-        {
-            return SendAsync(HttpMethod.Put, BaseUrl, action, parameters);
-        }
+        public Task<string> PutAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters) =>
+            SendAsync(HttpMethod.Put, BaseUrl, action, parameters);
 
-        public Task<string> DeleteAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters)
-        {
-            return SendAsync(HttpMethod.Delete, BaseUrl, action, parameters);
-        }
+        public Task<string> DeleteAsync<T>(string BaseUrl, string action, Dictionary<string, string> parameters) =>
+            SendAsync(HttpMethod.Delete, BaseUrl, action, parameters);
 
         //Sends the parameters as a form (POST, PUT) or in the query (GET, DELETE) and returns the reply's text
         private async Task<string> SendAsync(HttpMethod method, string baseUrl, string action, Dictionary<string, string> parameters)
