@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -32,7 +33,7 @@ namespace MintInventory.ViewModels
         public async Task AddNewStockAsync()
         {
             var items = await DataStore.GetItemsAsync();
-            var item = await FindItemAsync() ?? new MaterialItem
+            var item = FindItem(items) ?? new MaterialItem
             {
                 AgencyID = items.FirstOrDefault()?.AgencyID,
                 MaterialID = (items.Max(i => i.MaterialID) ?? 0) + 1,
@@ -47,7 +48,7 @@ namespace MintInventory.ViewModels
         //Takes Quantity off the item of that name and warehouse
         public async Task RemoveOldStockAsync()
         {
-            var item = await FindItemAsync();
+            var item = FindItem(await DataStore.GetItemsAsync());
             if (item == null || item.OnHandQuantity < Quantity)
             {
                 await Application.Current.MainPage.DisplayAlert("Alert", "Not enough stock to remove!", "OK");
@@ -57,9 +58,8 @@ namespace MintInventory.ViewModels
             await DataStore.UpdateItemAsync(item);
         }
 
-        async Task<MaterialItem> FindItemAsync()
+        MaterialItem FindItem(IEnumerable<MaterialItem> items)
         {
-            var items = await DataStore.GetItemsAsync();
             return items.FirstOrDefault(i => i.MaterialName == MaterialName && i.WarehouseName == WarehouseName);
         }
     }
