@@ -19,9 +19,10 @@ namespace MintInventory.Views
             inventoryList = DependencyService.Get<InventoryClass>();
             //Export the inventory list as CSV to the app's data folder
             var path = Path.Combine(FileSystem.AppDataDirectory, "inventory.csv");
-            File.WriteAllText(path, inventoryList.ToCsv());
+            var csv = inventoryList.ToCsv();
+            File.WriteAllText(path, csv);
             FilePath.Text = path;
-            CsvText.Text = File.ReadAllText(path);
+            CsvText.Text = csv;
         }
 
         //Internal inventory list
