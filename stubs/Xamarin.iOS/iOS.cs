@@ -46,6 +46,7 @@ namespace UIKit
         public CALayer Layer { get; } = new();
         public bool NeedsDisplay { get; private set; }
         public void SetNeedsDisplay() => NeedsDisplay = true;
+        public virtual void LayoutSubviews() { }
     }
 
     public class UITextField : UIView { public UITextBorderStyle BorderStyle { get; set; } }
@@ -109,6 +110,7 @@ namespace Xamarin.Forms.Platform.iOS
         public TView Element { get; private set; }
         public TNativeView Control { get; private set; }
         protected void SetNativeControl(TNativeView control) => Control = control;
+        public override void LayoutSubviews() => Control.Frame = new CGRect(0, 0, Frame.Width, Frame.Height);
 
         public void SetElement(VisualElement element)
         {

@@ -42,7 +42,8 @@ public class StartTests
     public void TextBox_renderer_draws_its_border_line_in_the_BorderColor()
     {
         var textBox = All(Start()).OfType<TextBox>().First();
-        var field = ((EntryRenderer)Platform.GetRenderer(textBox)).Control;
+        var renderer = (EntryRenderer)Platform.GetRenderer(textBox);
+        var field = renderer.Control;
         Assert.Equal(UITextBorderStyle.Line, field.BorderStyle);
         var line = Assert.Single(field.Layer.Sublayers);
         Assert.Equal(textBox.BorderColor.ToCGColor(), line.BackgroundColor);
@@ -50,6 +51,9 @@ public class StartTests
         textBox.BorderColor = Graphics.Theme.dark;
         Assert.Same(line, Assert.Single(field.Layer.Sublayers));
         Assert.Equal(Graphics.Theme.dark.ToCGColor(), line.BackgroundColor);
+        renderer.Frame = new CoreGraphics.CGRect(0, 0, 300, 50);
+        renderer.LayoutSubviews();
+        Assert.Equal(new CoreGraphics.CGRect(0, 49, 300, 1), line.Frame);
     }
 }
 

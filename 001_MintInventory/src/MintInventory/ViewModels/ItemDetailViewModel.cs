@@ -37,6 +37,7 @@ namespace MintInventory.ViewModels
             if (Item.OnHandQuantity >= 5)
             {
                 Item.OnHandQuantity -= 5;
+                await DataStore.UpdateItemAsync(Item);
                 await Application.Current.MainPage.Navigation.PopAsync();
             }
             else

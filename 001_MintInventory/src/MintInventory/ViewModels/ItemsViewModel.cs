@@ -48,7 +48,7 @@ namespace MintInventory.ViewModels
 
         public void InitSearchHandler(ItemSearchHandler handler)
         {
-            handler.Item = materialItems;
+            handler.Item = Items;
             handler.SelectedItemNavigationTarget = typeof(ItemDetailPage);
         }
 

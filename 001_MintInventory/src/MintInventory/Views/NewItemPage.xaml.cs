@@ -45,6 +45,8 @@ namespace MintInventory.Views
             await Navigation.PushModalAsync(scanPage);
             scanPage.OnScanResult += result =>
             {
+                // One result is enough: stop analyzing before the page is popped
+                scanPage.IsAnalyzing = false;
                 // Has to be run on UI thread
                 Device.BeginInvokeOnMainThread(async () =>
                 {

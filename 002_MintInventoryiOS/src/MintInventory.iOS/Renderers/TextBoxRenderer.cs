@@ -42,24 +42,27 @@ namespace MintInventory.iOS.Renderers
 			Initialize ();
 		}
 
+		public override void LayoutSubviews ()
+		{
+			base.LayoutSubviews ();
+			UpdateBorderColor ();
+		}
+
 		private BorderLineLayer borderLine;
 
 		// One line along the field's bottom edge, in the TextBox's BorderColor
 		private void UpdateBorderColor ()
 		{
 			if (borderLine == null) {
-				borderLine = new BorderLineLayer (Control.Frame);
+				borderLine = new BorderLineLayer ();
 				Control.Layer.AddSublayer (borderLine);
 			}
+			borderLine.Frame = new CGRect (0, Control.Frame.Height - 1, Control.Frame.Width, 1);
 			borderLine.BackgroundColor = FormElement.BorderColor.ToCGColor ();
 		}
 
 		private class BorderLineLayer : CALayer
 		{
-			public BorderLineLayer (CGRect field)
-			{
-				Frame = new CGRect (0, field.Height - 1, field.Width, 1);
-			}
 		}
 	}
 }
