@@ -31,7 +31,10 @@ namespace MintInventory.ViewModels
             IsBusy = true;
             try
             {
-                materialItems = new List<MaterialItem>(await DataStore.GetItemsAsync());
+                // Refilled in place: the search handler holds this list
+                var loaded = await DataStore.GetItemsAsync();
+                materialItems.Clear();
+                materialItems.AddRange(loaded);
                 Items.Clear();
                 foreach (var item in materialItems)
                     Items.Add(item);
@@ -48,7 +51,7 @@ namespace MintInventory.ViewModels
 
         public void InitSearchHandler(ItemSearchHandler handler)
         {
-            handler.Item = Items;
+            handler.Item = materialItems;
             handler.SelectedItemNavigationTarget = typeof(ItemDetailPage);
         }
 
