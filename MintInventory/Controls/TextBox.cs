@@ -24,15 +24,14 @@ namespace MintInventory.Controls
         //Initialze main textbox class
         public TextBox()
         {
-            var control = this;
-            control.WidthRequest = 100;
-            control.BackgroundColor = Graphics.Theme.white;
-            control.BorderColor = Graphics.Theme.borderPrimary;
-            control.HorizontalTextAlignment = TextAlignment.Center;
-            control.HeightRequest = 40;
-            control.Margin = new Thickness(0);
-            control.TextColor = Graphics.Theme.text;
-            control.FontSize = Settings.Default.FontSize;
+            WidthRequest = 100;
+            BackgroundColor = Graphics.Theme.white;
+            BorderColor = Graphics.Theme.borderPrimary;
+            HorizontalTextAlignment = TextAlignment.Center;
+            HeightRequest = 40;
+            Margin = new Thickness(0);
+            TextColor = Graphics.Theme.text;
+            FontSize = Settings.Default.FontSize;
         }
     }
 }

@@ -26,8 +26,7 @@ namespace MintInventory.Managers
                 { "username", userName},
             };
 
-            var result = await webService.PostAsync<string>(LoginBaseUrl, "Login", param);
-            return result;
+            return await webService.PostAsync<string>(LoginBaseUrl, "Login", param);
         }
 
         public async Task<string> ForgotPassword(string userName)
@@ -37,8 +36,7 @@ namespace MintInventory.Managers
                 { "username", userName},
             };
 
-            var result = await webService.PostAsync<string>(LoginBaseUrl, "ForgotPassword", param);
-            return result;
+            return await webService.PostAsync<string>(LoginBaseUrl, "ForgotPassword", param);
         }
 
         public async Task<Response> DownloadOnHandList(string userName)
@@ -60,8 +58,7 @@ namespace MintInventory.Managers
 
             };
 
-            var result = await webService.PostAsync<string>(BaseUrl, "MaterialItems/SyncManagers", param);
-            return result;
+            return await webService.PostAsync<string>(BaseUrl, "MaterialItems/SyncManagers", param);
         }
     }
 }

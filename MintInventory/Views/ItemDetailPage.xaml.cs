@@ -25,13 +25,11 @@ namespace MintInventory.Views
 
         async void Save_Clicked(object sender, EventArgs e)
         {
-            var vm = ((ItemDetailViewModel)BindingContext);
-            await vm.Save();
+            await ((ItemDetailViewModel)BindingContext).Save();
         }
 
         async void Cancel_Clicked(object sender, EventArgs e)
         {
-            var vm = ((ItemDetailViewModel)BindingContext);
             await Shell.Current.GoToAsync("..");
         }
     }
