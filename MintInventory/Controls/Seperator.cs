@@ -36,7 +36,7 @@ namespace MintInventory.Controls
             base.OnPropertyChanged(propertyName);
             if (propertyName == "Background")
             {
-                BackgroundColor = Background as SolidColorBrush == null ? Color.Transparent : ((SolidColorBrush)Background).Color;
+                BackgroundColor = (Background as SolidColorBrush)?.Color ?? Color.Transparent;
             }
         }
     }
@@ -125,7 +125,7 @@ namespace MintInventory.Controls
             base.OnPropertyChanged(propertyName);
             if (propertyName == "Background")
             {
-                BackgroundColor = Background as SolidColorBrush == null ? Color.Transparent : ((SolidColorBrush)Background).Color;
+                BackgroundColor = (Background as SolidColorBrush)?.Color ?? Color.Transparent;
             }
         }
     }
