@@ -60,7 +60,6 @@ namespace MintInventory.ViewModels
             var materialName = obj.MN.Text;
             var quantity = obj.Q.Text;
             var warehouseName = obj.W.Text;
-            int qantity;
 
 
             if (string.IsNullOrEmpty(materialName) ||
@@ -72,15 +71,14 @@ namespace MintInventory.ViewModels
                             "OK");
                 return;
             }
-            bool quantityParsed = int.TryParse(quantity, out qantity);
-            if (!quantityParsed)
+            if (!int.TryParse(quantity, out int parsedQuantity))
             {
                 await Application.Current.MainPage.DisplayAlert("Alert",
                             "Please enter a valid number for item quantity.",
                                 "OK");
                 return;
             }
-            await new NewItemViewModel { MaterialName = materialName, Quantity = qantity, WarehouseName = warehouseName }.AddNewStockAsync();
+            await new NewItemViewModel { MaterialName = materialName, Quantity = parsedQuantity, WarehouseName = warehouseName }.AddNewStockAsync();
             await Application.Current.MainPage.Navigation.PopAsync();
          }
     }
