@@ -50,7 +50,7 @@ namespace MintInventory.Managers
             return JsonConvert.DeserializeObject<Response>(result);
         }
 
-        public async Task<string> GetAllOfflineItemList(List<MaterialItem> materialItems)
+        public async Task<string> SyncAllOfflineItemList(List<MaterialItem> materialItems)
         {
             var param = new Dictionary<string, string>
             {

@@ -63,7 +63,7 @@ namespace MintInventory.ViewModels
         public async Task Save()
         {
             await DataStore.UpdateItemAsync(Item);
-            await new APIManager().GetAllOfflineItemList(new List<MaterialItem>(await DataStore.GetItemsAsync()));
+            await new APIManager().SyncAllOfflineItemList(new List<MaterialItem>(await DataStore.GetItemsAsync()));
         }
     }
 
