@@ -11,10 +11,10 @@ namespace MintInventory.Controls
 {
     public class ItemSearchHandler : SearchHandler
     {
-        IList<MaterialItem> _item;
-        public IList<MaterialItem> Item
+        IList<MaterialItem> _items;
+        public IList<MaterialItem> Items
         {
-            set => _item = value;
+            set => _items = value;
         }
 
         Type _selectedItemNavigationTarget;
@@ -31,8 +31,8 @@ namespace MintInventory.Controls
             }
             else
             {
-                if (_item != null)
-                    ItemsSource = _item.Filter(newValue);
+                if (_items != null)
+                    ItemsSource = _items.Filter(newValue);
             }
         }
 

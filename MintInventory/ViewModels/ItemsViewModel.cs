@@ -51,7 +51,7 @@ namespace MintInventory.ViewModels
 
         public void InitSearchHandler(ItemSearchHandler handler)
         {
-            handler.Item = materialItems;
+            handler.Items = materialItems;
             handler.SelectedItemNavigationTarget = typeof(ItemDetailPage);
         }
 
