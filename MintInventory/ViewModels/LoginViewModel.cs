@@ -40,8 +40,8 @@ namespace MintInventory.ViewModels
             {
                 ShowLoading();
                 try{
-                    var getData = await apiManager.Login(Password, UserName);
-                    if (getData == "Authenticated Successfully")
+                    var loginReply = await apiManager.Login(Password, UserName);
+                    if (loginReply == "Authenticated Successfully")
                     {
                         await GetData(UserName);
                         Preferences.Clear();
@@ -50,7 +50,7 @@ namespace MintInventory.ViewModels
                     }
                     else
                     {
-                        AlertMessage("Error", getData);
+                        AlertMessage("Error", loginReply);
                     }
                 }
                 catch(Exception e){
